@@ -81,6 +81,11 @@ namespace Kamien_papier_nozyce
             ZunePause();
         }
 
+        protected override void OnNavigatedFrom(NavigationEventArgs e)
+        {
+            ZuneResume();
+        }
+
         private void ZunePause()
         {
             // GameHasControl is false while music from outside the game is playing.
@@ -114,7 +119,7 @@ namespace Kamien_papier_nozyce
             catch (NullReferenceException)
             {
                 
-                    MessageBox.Show("Nie można załadować dzwięku" + SoundFilePath);
+                    MessageBox.Show("Nie można załadować dzwięku " + SoundFilePath);
                     on_or_off.Text = "Dzwięki są wyłączone";
                     ApplicationBar.IsVisible = false;
             }
@@ -199,9 +204,7 @@ namespace Kamien_papier_nozyce
         private void nozyce_Tap(object sender, GestureEventArgs e)
         {
             int i_stan;
-            // The text is read as a 16-bit value. Once it reaches 32768, this parse throws
-            // OverflowException.
-            i_stan = System.Convert.ToInt16(stan.Text);
+            i_stan = System.Convert.ToInt32(stan.Text);
             i_stan++;
             stan.Text=System.Convert.ToString(i_stan);
             // Tapping the shown result counts one round and clears all three panels for the next
@@ -214,7 +217,7 @@ namespace Kamien_papier_nozyce
         private void papier_Tap(object sender, GestureEventArgs e)
         {
             int i_stan;
-            i_stan = System.Convert.ToInt16(stan.Text);
+            i_stan = System.Convert.ToInt32(stan.Text);
             i_stan++;
             stan.Text = System.Convert.ToString(i_stan);
             nozyce.Visibility = System.Windows.Visibility.Collapsed;
@@ -225,7 +228,7 @@ namespace Kamien_papier_nozyce
         private void kamien_Tap(object sender, GestureEventArgs e)
         {
             int i_stan;
-            i_stan = System.Convert.ToInt16(stan.Text);
+            i_stan = System.Convert.ToInt32(stan.Text);
             i_stan++;
             stan.Text = System.Convert.ToString(i_stan);
             nozyce.Visibility = System.Windows.Visibility.Collapsed;
