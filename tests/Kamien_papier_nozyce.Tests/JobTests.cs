@@ -13,6 +13,9 @@ namespace Kamien_papier_nozyce.Tests
     {
         const string Warning = "--- message: Aplikacja wykorzystuje efekty dzwiękowe\nmuzyka z Zune zostanie zatrzymana\n[OK] [Cancel]\n";
 
+        // One round: draw, then tap whichever pick shows.
+        const string Round = "hold check\ntap kamien\ntap papier\ntap nozyce\n";
+
         static string Run(string input, params string[] args)
         {
             StringWriter output = new StringWriter();
@@ -83,16 +86,14 @@ namespace Kamien_papier_nozyce.Tests
         [Fact]
         public void CountARound_TapOnThePickCountsAndHidesIt()
         {
-            const string round = "hold check\ntap kamien\ntap papier\ntap nozyce\n";
-            AssertInOrder(Run("OK\n" + round + round + round),
+            AssertInOrder(Run("OK\n" + Round + Round + Round),
                 "Losuj\n\n1\nDzwięki", "Losuj\n\n2\nDzwięki", "Losuj\n\n3\nDzwięki");
         }
 
         [Fact]
         public void Reset_TapAndHoldOnTheCounterSetZero()
         {
-            const string round = "hold check\ntap kamien\ntap papier\ntap nozyce\n";
-            AssertInOrder(Run("OK\n" + round + "tap stan\n" + round + "hold stan\n"),
+            AssertInOrder(Run("OK\n" + Round + "tap stan\n" + Round + "hold stan\n"),
                 "Losuj\n\n1\nDzwięki", "Losuj\n\n0\nDzwięki", "Losuj\n\n1\nDzwięki", "Losuj\n\n0\nDzwięki");
         }
 
