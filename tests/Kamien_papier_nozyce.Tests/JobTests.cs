@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Kamien_papier_nozyce.Tests
 {
-    // Each job from shared/jobs.md, driven through the start as a user would.
+    // What the app does, each part driven through the start as a user would.
     public class JobTests
     {
         const string Warning = "--- message: Aplikacja wykorzystuje efekty dzwiękowe\nmuzyka z Zune zostanie zatrzymana\n[OK] [Cancel]\n";
